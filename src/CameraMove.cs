@@ -32,10 +32,9 @@ public class CameraMove : MonoBehaviour {
         instance = this; // static instance of the class - used for triggering on other scripts
 
         // slingshot of the current theme
-        int slingShotChange = PlayerPrefs.GetInt("Theme");
+        int slingShotChange = PlayerPrefs.GetInt("Theme", 1);
 
-        // Theme is stored 1-based, so theme 1 picks level[0]; a missing key reads 0 and indexes
-        // -1, which throws.
+        // Theme is stored 1-based, so theme 1 picks level[0]; a missing key reads as theme 1.
         SlingShot = level[slingShotChange - 1];
     }
 
