@@ -48,7 +48,7 @@ public class CameraPinchToZoom : MonoBehaviour
             {
                 GetComponent<Camera>().orthographicSize += deltaMagnitudeDiff;
 
-                prevpos = transform.transform.position;
+                prevpos = transform.position;
                 if (stop == false)
                 {
                     // While pinching out, x slides toward the origin at 30 units per second until
@@ -56,11 +56,11 @@ public class CameraPinchToZoom : MonoBehaviour
                     // z to -10.
                     if (prevpos.x > 1)
                     {
-                        transform.transform.position = new Vector3(prevpos.x - Time.deltaTime * 30, 0, -10);
+                        transform.position = new Vector3(prevpos.x - Time.deltaTime * 30, 0, -10);
                     }
                     else if (prevpos.x < -1)
                     {
-                        transform.transform.position = new Vector3(prevpos.x + Time.deltaTime * 30, 0, -10);
+                        transform.position = new Vector3(prevpos.x + Time.deltaTime * 30, 0, -10);
                     }
                     else
                     {
